@@ -1627,7 +1627,7 @@ public class Game : MonoBehaviour
     {
         if (show)
         {
-            ShowConfirm(view, "Enjoying Wild Cherry?", "Please rate us or leave us a review!!\n<size=50><color=#ff9900>★★★★★</color></size>", "LATER", "REVIEW NOW", () =>
+            ShowConfirm(view, "Enjoying " + PROJECT_NAME + "?", "Please rate us or leave us a review!!\n<size=50><color=#ff9900>★★★★★</color></size>", "LATER", "REVIEW NOW", () =>
             {
                 isReview = true;
                 SecurityPlayerPrefs.SetString("isReview" + PROJECT_VERSION, isReview.ToString());
