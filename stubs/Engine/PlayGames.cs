@@ -20,7 +20,7 @@ namespace GooglePlayGames
             }
         }
 
-        public static PlayGamesPlatform Instance { get; } = new PlayGamesPlatform();
+        public static PlayGamesPlatform Instance { get; private set; } = new PlayGamesPlatform();
 
         private readonly LocalUser user = new LocalUser();
 
@@ -28,8 +28,10 @@ namespace GooglePlayGames
         private readonly Dictionary<string, long> Scores = new Dictionary<string, long>();
         private readonly Dictionary<string, double> Achievements = new Dictionary<string, double>();
 
+        // Each start of the game activates a fresh platform, whose player signs in anew.
         public static PlayGamesPlatform Activate()
         {
+            Instance = new PlayGamesPlatform();
             Social.Active = Instance;
             return Instance;
         }
