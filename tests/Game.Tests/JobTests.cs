@@ -50,6 +50,8 @@ public class JobTests
         Assert.Contains("[sound] win", play.Output);
         Assert.Contains("Images/light_on", play.Screen());
         Assert.Contains("Images/coin", play.Screen());
+        Assert.Contains("Result:", play.Do("tap bt_spin"));
+        play.Wait(8);
         Assert.Contains("[playgames] achievement ACHIEVEMENT_ID_3: 100%", play.Do("tap bt_setting", "tap ACHIEVEMENTS"));
     }
 
