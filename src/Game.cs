@@ -1008,7 +1008,7 @@ public class Game : MonoBehaviour
 
     private IEnumerator ShowCoins(GameObject view, int total, int stage = 0)
     {
-        if (!isRunningEffect) yield break;
+        if (!isRunningEffect || stage >= total) yield break;
 
         GameObject obj = new GameObject();
         obj.AddComponent<Coin>().Drop(view, W_HEIGHT / 2, W_WIDTH);
@@ -1269,7 +1269,7 @@ public class Game : MonoBehaviour
         if (isSpinning) return;
 
         PlaySound(buttonSound);
-        _bet = Mathf.Min(3, _credit);
+        _bet = Mathf.Max(1, Mathf.Min(3, _credit));
         betNumber.text = "" + _bet;
         StartSpin();
     }
@@ -1762,6 +1762,7 @@ public class Game : MonoBehaviour
     {
         WWW www = new WWW(imageUrl);
         yield return www;
+        if (!string.IsNullOrEmpty(www.error)) yield break;
         Texture2D texture = www.texture;
 
         string[] urlArray = imageUrl.Split('/');

@@ -42,14 +42,15 @@ public class JobTests
         Assert.Single(Regex.Matches(spin, "Result:"));
         Assert.Equal(297, play.Number("CREDITS"));
 
-        play.Wait(8);
+        play.Wait(5);
+        Assert.Contains("Images/coin", play.Screen());
+        play.Wait(3);
         string[] brakes = Regex.Matches(play.Output, @"Value: \d+, (\d)").Select(m => m.Groups[1].Value).ToArray();
         Assert.Equal(new[] { "0", "1", "2" }, brakes);
         Assert.Equal(new[] { "Images/item_3", "Images/item_3", "Images/item_3" }, play.PayLines());
         Assert.Equal(new[] { 297 + 120, 3, 120 }, play.Numbers());
         Assert.Contains("[sound] win", play.Output);
         Assert.Contains("Images/light_on", play.Screen());
-        Assert.Contains("Images/coin", play.Screen());
         Assert.Contains("Result:", play.Do("tap bt_spin"));
         play.Wait(8);
         Assert.Contains("[playgames] achievement ACHIEVEMENT_ID_3: 100%", play.Do("tap bt_setting", "tap ACHIEVEMENTS"));
@@ -85,6 +86,10 @@ public class JobTests
         Play poor = new Play(before: () => SecurityPlayerPrefs.SetInt("Credit", 2));
         Assert.Contains("Result:", poor.Do("tap bt_betmax"));
         Assert.Equal(new[] { 0, 2 }, poor.Numbers().Take(2));
+
+        Play broke = new Play(before: () => SecurityPlayerPrefs.SetInt("Credit", 0));
+        Assert.DoesNotContain("Result:", broke.Do("tap bt_betmax"));
+        Assert.Equal(0, broke.Number("CREDITS"));
     }
 
     [Fact]
