@@ -512,8 +512,8 @@ public class Game : MonoBehaviour
         blind.transform.localPosition = new Vector3(0, -40, 0);
 
         //NOTE - Set Reel View
-        reels = new Reel[3];
-        for (int i = 0; i < 3; i++)
+        reels = new Reel[REEL_COUNT];
+        for (int i = 0; i < REEL_COUNT; i++)
         {
             GameObject rp = new GameObject("Panel");
             rp.AddComponent<RectMask2D>();
@@ -777,7 +777,7 @@ public class Game : MonoBehaviour
             reel_index[2] = UnityEngine.Random.Range(2, reel[2].Length - 1);
         }
 
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < REEL_COUNT; i++)
         {
             reel_item[i] = reel[i][reel_index[i]];
         }
