@@ -823,7 +823,7 @@ public class Game : MonoBehaviour
             }
             else if ((item[0] == 4 || item[0] == 1) && (item[1] == 4 || item[1] == 1) && (item[2] == 4 || item[2] == 1))
             {
-                win = HOURLY_REWARD * _bet * (item[0] == 1 ? MULTIPLE : 1) * (item[1] == 1 ? MULTIPLE : 1) * (item[2] == 1 ? MULTIPLE : 1);
+                win = 25 * _bet * (item[0] == 1 ? MULTIPLE : 1) * (item[1] == 1 ? MULTIPLE : 1) * (item[2] == 1 ? MULTIPLE : 1);
                 wintype = 4;
                 special = new int[3] { 1, 1, 1 };
             }
