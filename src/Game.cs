@@ -137,8 +137,8 @@ public class Game : MonoBehaviour
 
         admob = GetComponent<GoogleMobileAdsScript>();
 
-        float DPI = Screen.height * 160 / Screen.dpi;
-        if (DPI > 720)
+        float heightDp = Screen.height * 160 / Screen.dpi;
+        if (heightDp > 720)
         {
             BANNER_HEIGHT = 90 * Screen.dpi / 160 * W_HEIGHT / Screen.height;
         }
